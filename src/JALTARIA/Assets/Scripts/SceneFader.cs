@@ -1,0 +1,29 @@
+using UnityEngine.UI;
+using UnityEngine;
+using System.Collections;
+using UnityEngine.SceneManagement;
+
+public class SceneFader : MonoBehaviour {
+
+    public Image img;
+    public AnimationCurve curve;
+
+    void Star() {
+        StartCoroutine(FadeIn());
+    }
+
+    IEnumerator FadeIn()
+    {
+        float t = 1f;
+
+        while (t > 0f)
+        {
+            t -= Time.deltaTime;
+            float a = curve.Evaluate(t);
+            img.color = new Color(0f, 0f, 0f, t);
+            yield return 0;
+        }
+    }
+
+
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+[System.Serializable]
+public class MechStats 
+{
+    public string Nombre;
+
+    public float Range;
+    public float FireRate;
+    public float MaxAmmo;
+    public float ReloadTime;
+    public float Damage;
+
+    public int RangeLevel;
+    public int FireRateLevel;
+    public int MaxAmmoLevel;
+    public int ReloadTimeLevel;
+    public int DamageLevel;
+
+    public override string ToString()
+    {
+
+        return string.Format(Nombre,Range,FireRate,MaxAmmo,ReloadTime,Damage,RangeLevel,FireRateLevel,MaxAmmoLevel,ReloadTimeLevel,DamageLevel);
+    }
+}
