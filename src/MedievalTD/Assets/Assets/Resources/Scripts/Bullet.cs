@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Misille : MonoBehaviour
+public class Bullet : MonoBehaviour
 {
     private Transform target;
 
@@ -19,7 +19,7 @@ public class Misille : MonoBehaviour
     {
         if (target == null)
         {
-            Destroy(gameObject);
+            gameObject.SetActive(false);
             return;
         }
 
@@ -49,7 +49,7 @@ public class Misille : MonoBehaviour
             Damage(target);
         }
         
-        Destroy(gameObject);
+        gameObject.SetActive(false);
     }
 
     void Explode()
