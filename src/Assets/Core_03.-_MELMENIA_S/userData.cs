@@ -337,6 +337,9 @@ public class userData : MonoBehaviour
         public int killCount;
 
         public int shortcutsOn;
+
+        public int TankCount;
+        public int ChopperCount;
     }
 
     [System.Serializable]

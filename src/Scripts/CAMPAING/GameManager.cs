@@ -294,7 +294,7 @@ public class GameManager : MonoBehaviour
 	{
 filePath = Application.streamingAssetsPath + "/User01SaveData.json";
 jsonString = File.ReadAllText(filePath);
-User01SaveData User01SaveDataoBJECT = JsonUtility.FromJson<User01SaveData>(jsonString);
+userData.User01SaveData User01SaveDataoBJECT = JsonUtility.FromJson<userData.User01SaveData>(jsonString);
 
 		ShowStarsLevel();
 
@@ -341,7 +341,7 @@ salvarEstrellasMision();
     {
 filePath = Application.streamingAssetsPath + "/User01SaveData.json";
 jsonString = File.ReadAllText(filePath);
-User01SaveData User01SaveDataoBJECT = JsonUtility.FromJson<User01SaveData>(jsonString);
+userData.User01SaveData User01SaveDataoBJECT = JsonUtility.FromJson<userData.User01SaveData>(jsonString);
 
         ShowStarsLevel();
 
@@ -388,7 +388,7 @@ salvarEstrellasMision();
     {
 filePath = Application.streamingAssetsPath + "/User01SaveData.json";
 jsonString = File.ReadAllText(filePath);
-User01SaveData User01SaveDataoBJECT = JsonUtility.FromJson<User01SaveData>(jsonString);
+userData.User01SaveData User01SaveDataoBJECT = JsonUtility.FromJson<userData.User01SaveData>(jsonString);
 
         //Tech Points
         TotalTechPoints = TotalTechPoints + (killCount/4f);

@@ -82,7 +82,7 @@ public class shopArmory : MonoBehaviour {
 	public void LoadArmy() {
         filePath = Application.streamingAssetsPath + "/User01SaveData.json";
 		jsonString = File.ReadAllText (filePath);
-		User01SaveData SaveInfo = JsonUtility.FromJson<User01SaveData> (jsonString);
+		userData.User01SaveData SaveInfo = JsonUtility.FromJson<userData.User01SaveData> (jsonString);
 
 		tankCount = SaveInfo.TankCount;
 		chopperCount = SaveInfo.ChopperCount;
@@ -92,7 +92,7 @@ public class shopArmory : MonoBehaviour {
 	public void saveArmoryPurchases() {
         filePath = Application.streamingAssetsPath + "/User01SaveData.json";
 		jsonString = File.ReadAllText (filePath);
-		User01SaveData SaveInfo = JsonUtility.FromJson<User01SaveData> (jsonString);
+		userData.User01SaveData SaveInfo = JsonUtility.FromJson<userData.User01SaveData> (jsonString);
 
 		SaveInfo.Gold = Gold;
 		SaveInfo.TankCount = tankCount; 
