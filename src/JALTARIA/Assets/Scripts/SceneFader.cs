@@ -8,7 +8,7 @@ public class SceneFader : MonoBehaviour {
     public Image img;
     public AnimationCurve curve;
 
-    void Star() {
+    void Start() {
         StartCoroutine(FadeIn());
     }
 
