@@ -303,7 +303,7 @@ public class userData : MonoBehaviour
 
     public void ResetMechStats(float aDevolver)
     {
-        stars += aDevolver;
+        Gold += aDevolver;
        
         mechsStats = mechsStatsDefault;
         filePath = Application.streamingAssetsPath + "/MechsStats.json";
