@@ -69,7 +69,7 @@ public class WeaponTutorial : MonoBehaviour {
 
     void onUpgradeMenuToggle( bool active )
     {
-        GetComponent<Weapon>().enabled = !active;
+        GetComponent<WeaponTutorial>().enabled = !active;
         //arm rotation
         ArmRotation ar = GetComponent<ArmRotation>();
         if (ar != null)
