@@ -107,6 +107,12 @@ public class EnemyAI : MonoBehaviour
         gold_paid = Random.Range(minGoldPay, maxGoldPay);
     }
 
+    private float inspectorHealth; //startHealth as set in the inspector: the difficulty scales it once, not at each spawn
+    private void Awake()
+    {
+        inspectorHealth = startHealth;
+    }
+
     private void DifficultLevelSetup()
     {
         UserData = userData.Instance;
@@ -120,19 +126,19 @@ public class EnemyAI : MonoBehaviour
             if (userData.DifficultyLevel == 1)
             {
                 //Easy
-                startHealth = startHealth * 0.85f;
+                startHealth = inspectorHealth * 0.85f;
                 health = startHealth;
             }
             if (userData.DifficultyLevel == 2)
             {
                 //Normal
-                startHealth = startHealth * 1f;
+                startHealth = inspectorHealth * 1f;
                 health = startHealth;
             }
             if (userData.DifficultyLevel == 3)
             {
                 //Hard
-                startHealth = startHealth * 1.25f;
+                startHealth = inspectorHealth * 1.25f;
                 health = startHealth;
             }
         }
