@@ -66,7 +66,7 @@ public class DamageableObject : MonoBehaviour
 		if( isUnit == true && UnitName =="Tank" && TechStatus.TanksArmorMk1 == 1){
 			armor += 1;
 			}
-		if( isUnit == true && UnitName == "Tank" && TechStatus.TanksArmorMk2 == 2 ){
+		if( isUnit == true && UnitName == "Tank" && TechStatus.TanksArmorMk2 == 1 ){
 			armor += 1;
 			}
 	}
