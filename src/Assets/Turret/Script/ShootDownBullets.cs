@@ -42,9 +42,9 @@ public class ShootDownBullets : MonoBehaviour {
         TechStatus = ChequeoDeMejorasCompradas.Instance;
         currentAmmo = maxAmmo;
         InvokeRepeating("UpdateTarget", 0f, 0.1f);
-        StartCoroutine(DeSpawn());
-
         LifeSpawn();
+
+        StartCoroutine(DeSpawn());
     }
 
 
