@@ -14,22 +14,6 @@ public class CombatTests : GameTest
         audio = Sounds("KaijuDeath", "GatillingShoot", "ReoadingMechs");
     }
 
-    static GameObject Kaiju(string name = "Kaiju", float health = 300f, float speed = 0f, System.Action<EnemyAI> set = null)
-    {
-        GameObject e = Engine.Prefab(name);
-        e.tag = "Enemy";
-        e.AddComponent<Animator>();
-        e.AddComponent<Collider2D>().isTrigger = true;
-        EnemyAI ai = e.AddComponent<EnemyAI>();
-        ai.startHealth = health; ai.startSpeedmin = ai.startSpeedmax = speed;
-        ai.Mass = 10f; ai.meleeDamage = 10f; ai.fireRate = 1f; ai.inGameValue = 40f;
-        ai.minGoldPay = 3; ai.maxGoldPay = 4; ai.AudioDeathName = "KaijuDeath";
-        ai.heathbar = e.AddComponent<Image>();
-        ai.DeathSprite = new[] { Engine.Prefab("Corpse1"), Engine.Prefab("Corpse2"), Engine.Prefab("Corpse3") };
-        set?.Invoke(ai);
-        return e;
-    }
-
     static void Pool(params GameObject[] prefabs)
     {
         GameObject go = Make("ObjectPooler");

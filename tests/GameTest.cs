@@ -75,6 +75,25 @@ public abstract class GameTest : IDisposable
         return audio;
     }
 
+    // A kaiju prefab as the example builds it.
+    protected static GameObject Kaiju(string name = "Kaiju", float health = 300f, float speed = 0f, System.Action<EnemyAI> set = null)
+    {
+        GameObject e = Engine.Prefab(name);
+        e.tag = "Enemy";
+        e.AddComponent<Animator>();
+        e.AddComponent<Collider2D>().isTrigger = true;
+        EnemyAI ai = e.AddComponent<EnemyAI>();
+        ai.startHealth = health; ai.startSpeedmin = ai.startSpeedmax = speed;
+        ai.Mass = 10f; ai.meleeDamage = 10f; ai.fireRate = 1f; ai.inGameValue = 40f;
+        ai.minGoldPay = 3; ai.maxGoldPay = 4; ai.AudioDeathName = "KaijuDeath";
+        ai.heathbar = e.AddComponent<Image>();
+        e.AddComponent<SpriteRenderer>();
+        ai.hitFX = Engine.Prefab("HitFX");
+        ai.DeathSprite = new[] { Engine.Prefab("Corpse1"), Engine.Prefab("Corpse2"), Engine.Prefab("Corpse3") };
+        set?.Invoke(ai);
+        return e;
+    }
+
     protected string Read(string file) => File.ReadAllText(Path.Combine(Data, file));
     protected void Write(string file, string json) => File.WriteAllText(Path.Combine(Data, file), json);
     protected T Saved<T>(string file) => JsonUtility.FromJson<T>(Read(file));

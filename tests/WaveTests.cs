@@ -9,24 +9,9 @@ public class WaveTests : GameTest
     GameManager manager;
     ObjectPooler pool;
 
-    // A kaiju prefab as the example builds it.
-    static GameObject Kaiju(string name = "Kaiju")
-    {
-        GameObject prefab = Engine.Prefab(name);
-        prefab.tag = "Enemy";
-        prefab.AddComponent<Animator>();
-        prefab.AddComponent<SpriteRenderer>();
-        prefab.AddComponent<Collider2D>();
-        EnemyAI ai = prefab.AddComponent<EnemyAI>();
-        ai.startHealth = 100f;
-        ai.Mass = 10f;
-        ai.inGameValue = 40f;
-        ai.AudioDeathName = "KaijuDeath";
-        ai.heathbar = prefab.AddComponent<Image>();
-        ai.DeathSprite = new[] { Engine.Prefab("Corpse1"), Engine.Prefab("Corpse2"), Engine.Prefab("Corpse3") };
-        ai.hitFX = Engine.Prefab("HitFX");
-        return prefab;
-    }
+    // The example's kaiju: 100 health, walking at 0.2, the inspector's attack and gold.
+    static GameObject Kaiju(string name = "Kaiju") =>
+        Kaiju(name, 100f, 0.2f, a => { a.meleeDamage = 5f; a.fireRate = 5f; a.minGoldPay = 0; a.maxGoldPay = 2; });
 
     // The kept managers, the base, the player's stats, the level's GameManager and the pool.
     void Level(bool survival, params (GameObject prefab, int amount, bool expand)[] items)
