@@ -196,7 +196,7 @@ public class ProgressTests : GameTest
     public void StarsByBaseHP_Bands_AndTheBestStarsAreKept()
     {
         GameManager gm = Level();
-        foreach ((float hp, int stars) in new[] { (500f, 3), (475f, 3), (450f, 2), (251f, 2), (250f, 1), (1f, 1) })
+        foreach ((float hp, int stars) in new[] { (500f, 3), (475f, 3), (460f, 2), (251f, 2), (250.5f, 1), (1f, 1) })
         {
             gm.Star1.SetActive(false); gm.Star2.SetActive(false); gm.Star3.SetActive(false);
             GameManager.GameIsOver = false;
@@ -206,10 +206,10 @@ public class ProgressTests : GameTest
         }
         Assert.Equal(3, SavedProgress().E1M1LevelStars);
 
-        // Each band has its own tech point cap: 2 stars cap at 400.
+        // Each band has its own tech point cap: 2 stars cap at 400, from just below 475.
         float before = SavedUser().stars;
         GameManager.GameIsOver = false;
-        Base.BaseHP = 300f;
+        Base.BaseHP = 460f;
         Kills(2000, 0f);
         gm.WinLevel();
         Assert.Equal(before + 400f, SavedUser().stars);

@@ -441,14 +441,14 @@ File.WriteAllText(filePath, jsonString);
 
             TotalTechPoints = TotalTechPoints + 250f;//EXTRA TECH POINTS
             TechPointsGoldPointsCap3Stars();
-        }else if(Base.BaseHP <= 450 && Base.BaseHP >= 251)
+        }else if(Base.BaseHP < 475 && Base.BaseHP >= 251)
         {
             Star1.SetActive(true);
             Star2.SetActive(true);
 			StarsInterna = 2;
             TotalTechPoints = TotalTechPoints + 150f;//EXTRA TECH POINTS
             TechPointsGoldPointsCap2Stars();
-        }else if(Base.BaseHP <= 250 && Base.BaseHP >= 1)
+        }else if(Base.BaseHP < 251 && Base.BaseHP >= 1)
         {
             Star1.SetActive(true);
 			StarsInterna = 1;
