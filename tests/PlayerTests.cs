@@ -137,6 +137,7 @@ public class PlayerTests : GameTest
         GameMaster gm = Level();
         Camera cam = Camera.main;
         TimeManager time = cam.gameObject.AddComponent<TimeManager>();
+        time.slowDownFactor = 0.1f; time.normalFactor = 1f; // as the scene sets them
         Weapon weapon = Odin<Weapon>();
         EnemyAI enemy = Enemy(5f);
         Aim(5f, 0f);
@@ -156,6 +157,7 @@ public class PlayerTests : GameTest
         Assert.False(menu.activeSelf);
         Assert.False(gm.isDeployOn);
         Assert.True(weapon.enabled);
+        Assert.Equal(time.normalFactor, Time.timeScale);
         Engine.Run(0.1f);
         Assert.Equal(4650f, enemy.health);
         AssertNoErrors();

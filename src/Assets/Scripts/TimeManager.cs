@@ -34,7 +34,10 @@ public class TimeManager : MonoBehaviour
 
     void onDeployMenuToogle(bool active)
     {
-        DoSlowMotion();
+        if (active)
+            DoSlowMotion();
+        else
+            offDeployMenuToogle(active);
     }
     void offDeployMenuToogle(bool inactive)
     {
