@@ -156,7 +156,7 @@ public class CombatTests : GameTest
         Assert.InRange(wall.healthBar.fillAmount, 0.01f, 0.91f);
         Assert.Equal(0f, (1f - wall.healthBar.fillAmount) * 10f % 1f, 2); // 150 a bullet of 1500
         Assert.All(Pooled("Spit"), o => Assert.False(o.activeSelf));
-        Assert.Equal(493f, Base.baseShield); // only the ray reaches the base, once before its reload
+        Assert.Equal(500f - 8 * 7f, Base.baseShield); // only the ray reaches the base, once a second (fire rate 1), not every step
     }
 
     [Fact]

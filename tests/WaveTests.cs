@@ -134,6 +134,44 @@ public class WaveTests : GameTest
     }
 
     [Fact]
+    public void GrabonoidThatGrabsAWall_LeavesTheAliveCount_SoTheLastKillWins()
+    {
+        GameObject kaiju = Kaiju(), grab = Kaiju("Grabonoid");
+        grab.GetComponent<EnemyAI>().isGrabonoid = true;
+        grab.GetComponent<EnemyAI>().DoShake = true;
+        Level(false, (kaiju, 2, true), (grab, 1, true));
+        WaveSpawnerSurvival.EnemiesAlive = 0; // no survival spawner here to reset it
+        GameObject cam = Make("Main Camera", "MainCamera");
+        cam.AddComponent<Camera>();
+        Wake(cam);
+        GameObject gm = Make("GM", "GM");
+        gm.AddComponent<GameMaster>();
+        gm.AddComponent<CameraShake>();
+        Wake(gm);
+        GameObject wallGo = Make("Wall", "DamageableObject", 190f, 3f);
+        wallGo.AddComponent<Collider2D>().isTrigger = true;
+        DamageableObject wall = wallGo.AddComponent<DamageableObject>();
+        wall.isDefence = true;
+        wall.healthBar = wallGo.AddComponent<Image>();
+        Wake(wallGo);
+        WaveSpawner spawner = Campaign(3f,
+            new Wave { enemyPrefab = grab, count = 1, rate = 10f },
+            new Wave { enemyPrefab = kaiju, count = 2, rate = 10f });
+
+        Engine.Run(10f);    // the grabonoid walked into the wall, took it away and left; two kaiju came after it
+        Assert.True(wall == null);
+        Assert.Equal(0, Active("Grabonoid"));
+        Assert.Equal(2, Active("Kaiju"));
+        Assert.Equal(2, WaveSpawner.EnemiesAlive);
+        Assert.Equal(2, WaveSpawnerSurvival.EnemiesAlive);
+
+        Kill();
+        Engine.Run(1f);
+        Assert.True(manager.completeLevelUI.activeSelf);
+        AssertNoErrors();
+    }
+
+    [Fact]
     public void SkipWaveButton_ShownInLastTenSeconds_PaysMaxPaidTimesCountdown_StartsNextWave()
     {
         GameObject kaiju = Kaiju();

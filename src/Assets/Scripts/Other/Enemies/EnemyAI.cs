@@ -257,7 +257,7 @@ public class EnemyAI : MonoBehaviour
             if (fireCountDown2 <= 0f && isRangedUnit1Shoot && !isDead) //For ranged units 1 shoot (no big detection radius)
             {
                 StartCoroutine(RayAttack());
-                fireCountDown = 1f / fireRate; //Counter for attacks on this clause
+                fireCountDown2 = 1f / fireRate; //Counter for attacks on this clause
             }
         }
         heathbar.fillAmount = health / startHealth; // with this function, we create a dynamic effect that causes heath sprite to lower with time (not only on damage taken)
@@ -479,6 +479,7 @@ public class EnemyAI : MonoBehaviour
         Base GetComponent = (Base)FindObjectOfType(typeof(Base)); //on Base object search + equal, allows to make damage on next line
         GetComponent.TakeDamageBase(meleeDamage);
         yield return new WaitForSeconds(0.7f); //0.7f seconds delay to sync with animation FX 
+        LeaveEnemiesAlive();
         gameObject.SetActive(false); //After the entire event, this despawns
         animator.SetTrigger("EnemyAttack"); //Melee attack animation trigger        
         camShake.Shake(camShakeAmt, 0.15f);
@@ -638,6 +639,7 @@ public class EnemyAI : MonoBehaviour
         }
         yield return new WaitForSeconds(0.7f); //Simple delay to despawn after ALL that happened, 0.7f to match the FX of hit
         camShake.Shake(camShakeAmt, 0.1f);
+        LeaveEnemiesAlive();
         gameObject.SetActive(false); //Despawns the object 
         yield return new WaitForSeconds(0.7f);
         animator.SetTrigger("EnemyAttack");
@@ -677,6 +679,7 @@ public class EnemyAI : MonoBehaviour
 
         }
         yield return new WaitForSeconds(0.7f);
+        LeaveEnemiesAlive();
         gameObject.SetActive(false);
         animator.SetTrigger("EnemyAttack");
         camShake.Shake(camShakeAmt, 0.15f);
@@ -715,6 +718,7 @@ public class EnemyAI : MonoBehaviour
 
         }
         yield return new WaitForSeconds(0.7f);
+        LeaveEnemiesAlive();
         gameObject.SetActive(false);
         animator.SetTrigger("EnemyAttack");
         camShake.Shake(camShakeAmt, 0.15f);
@@ -722,6 +726,13 @@ public class EnemyAI : MonoBehaviour
     #endregion
 
     #region Death Object
+    private void LeaveEnemiesAlive() //A grabonoid that despawns leaves the enemies counts, as Die does, unless it already died while grabbing
+    {
+        if (isDead) return;
+        WaveSpawner.EnemiesAlive--;
+        WaveSpawnerSurvival.EnemiesAlive--;
+    }
+
     private void Die()
     {
         isFreeze = false; //If frozen, resists modo on to Unactive the object
