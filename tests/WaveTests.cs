@@ -130,6 +130,10 @@ public class WaveTests : GameTest
         Assert.True(manager.completeLevelUI.activeSelf);
         Assert.True(GameManager.GameIsOver);
         Assert.False(spawner.enabled);
+        // The win, right after the last kill, saved every kill and its gold.
+        userData.User01SaveData saved = Saved<userData.User01SaveData>("User01SaveData.json");
+        Assert.Equal(5, saved.killCount);
+        Assert.Equal(300f + GameManager.GoldToAdd, saved.Gold);
         AssertNoErrors();
     }
 

@@ -741,6 +741,8 @@ public class EnemyAI : MonoBehaviour
 
         WaveSpawner.EnemiesAlive--; //Subtract of enemiesonScreen, so the map can bring more waves
         WaveSpawnerSurvival.EnemiesAlive--; //Same as before, but with Survival, another game mode
+        GameManager.GoldToAdd += gold_paid;
+        GameManager.killCount++; //Kills counter for score
 
         if (AudioDeathName != null) //Audio played per object
         {
@@ -757,8 +759,6 @@ public class EnemyAI : MonoBehaviour
 
         PlayerStats.Money += inGameValue*ONUPayUpgrade; //Adds the money after death occurs, upgrades do modificator
         float test = inGameValue * ONUPayUpgrade; //In case I need to show the variable in the log
-        GameManager.GoldToAdd += gold_paid;
-        GameManager.killCount++; //Kills counter for score
         yield return new WaitForSeconds(0.02f);
 
         randDeathSpritesObj = Random.Range(0, 3); //Created a random number in relation to array of Deathanims, so it calls random corpse objects
