@@ -362,7 +362,7 @@ public class PlayerTests : GameTest
     [Fact]
     public void Rocket_MissileTechs_WidenTheExplosion()
     {
-        Tech("MisilesRadiumk1"); Tech("Misilesmk1");
+        Tech("MisilesRadiumk1");   // radius mk1 on its own, without missiles mk1
         Level();
         EnemyAI near = Enemy(6f), far = Enemy(8f);
         GameObject go = Object.Instantiate(Rocket("Rocket", 50), Vector3.zero, Quaternion.identity);

@@ -336,6 +336,12 @@ public class UpgradeTests : GameTest
         Assert.True(tree.LABmk1Button.interactable && tree.ONUBountymk1Button.interactable);
         Assert.Equal(1, ChequeoDeMejorasCompradas.Instance.Goldmk1);
 
+        // Owned techs stay locked, though later techs reopen their neighbours.
+        Write("TechUnlocks.json", "{\"teslaCoilmk1\":1,\"AAmk1\":1,\"ShieldRegenmk2\":1,\"WallShieldRegenmk1\":1,\"GoldCapacitymk2\":1,\"AbilitesRechargeTimeMk2\":1}");
+        TechTreeUnlocks owned = Panel<TechTreeUnlocks>();
+        Engine.Run(0.6f);
+        Assert.False(owned.AAButton.interactable || owned.ShieldRegenmk2Button.interactable || owned.GoldCapacitymk2Button.interactable);
+
         tree.RESET();
 
         Assert.Equal(0, tree.Goldmk1 + tree.ShieldRegenmk1);

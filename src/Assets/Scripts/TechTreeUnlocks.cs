@@ -1949,7 +1949,7 @@ public void UnlockFrozenRayTimeMk1()
             Misiles2RadiusButton.interactable = false;
 
         }
-        if(AbilitesRechargeTimeMk2 == 1 || TankMk4 == 1)
+        if((AbilitesRechargeTimeMk2 == 1 || TankMk4 == 1) && GoldCapacitymk2 == 0)
         {
             GoldCapacitymk2Button.interactable = true;
        }
@@ -2018,6 +2018,7 @@ public void UnlockFrozenRayTimeMk1()
        
         if(AAmk1 == 1)
         {
+        AAButton.interactable = false;
         AAmk3Button.interactable = true;
         wallmk3Button.interactable = true;
         }
@@ -2079,6 +2080,7 @@ public void UnlockFrozenRayTimeMk1()
         {
         WallShieldRegenmk1Button.interactable = false;
         DronesBatteryMk1Button.interactable = true;
+        if(ShieldRegenmk2 == 0)
         ShieldRegenmk2Button.interactable = true;
         }
         if(DronesBatteryMk1 == 1)

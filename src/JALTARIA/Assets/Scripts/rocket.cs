@@ -23,7 +23,7 @@ public class rocket : MonoBehaviour {
             {
                 this.ExplosionRadius = ExplosionRadius;
             }
-            else if(TechStatus.Misilesmk1 == 1)
+            else if(TechStatus.MisilesRadiumk1 == 1)
             {
                 this.ExplosionRadius = ExplosionRadius + 5f ;
             }
@@ -31,7 +31,7 @@ public class rocket : MonoBehaviour {
             {
                 this.ExplosionRadius = ExplosionRadius;
             }
-            else if (TechStatus.Misilesmk2 == 1)
+            else if (TechStatus.MisilesRadiumk2 == 1)
             {
                 this.ExplosionRadius = ExplosionRadius + 6f;
             }
