@@ -384,6 +384,8 @@ public class UpgradeTests : GameTest
         Assert.Equal(1, saved.TankCount);
         Assert.Equal(1, saved.ChopperCount);
         Assert.False(shop.armoryMenuUI.activeSelf);
+        userData.Instance.SaveToSTARS(); // the tech tree's SAVE in the same menu keeps the armory's gold
+        Assert.Equal(50f, SavedUser().Gold);
 
         // the next armory scene (with its userData) shows the saved army and gold
         User();

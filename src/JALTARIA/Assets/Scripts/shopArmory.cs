@@ -95,6 +95,7 @@ public class shopArmory : MonoBehaviour {
 		userData.User01SaveData SaveInfo = JsonUtility.FromJson<userData.User01SaveData> (jsonString);
 
 		SaveInfo.Gold = Gold;
+		userData.Gold = Gold;
 		SaveInfo.TankCount = tankCount; 
 		SaveInfo.ChopperCount = chopperCount; 
 
