@@ -34,9 +34,10 @@ public class StoryTests : GameTest
         At(6f); Assert.Equal("1", shown());
         At(10f); Assert.Equal("16", shown());
         At(20f); Assert.Equal("", shown());
-        At(40f); Assert.Equal("3D", shown());
-        At(55f); Assert.Equal("D", shown());
-        At(70f); Assert.Equal("4D", shown());
+        At(30f); Assert.Equal("2", shown());
+        At(40f); Assert.Equal("23D", shown());
+        At(55f); Assert.Equal("2D", shown());
+        At(70f); Assert.Equal("24D", shown());
         At(100f); Assert.Equal("D", shown());
         At(120f); Assert.Equal("5D", shown());
         At(150f); Assert.Equal("D", shown());
@@ -160,6 +161,11 @@ public class StoryTests : GameTest
         fade.OnSelect(null);
         Assert.True(fade.descripcionUpgrade.gameObject.activeSelf);
         fade.OnPointerExit(null);
+        Assert.False(fade.descripcionUpgrade.gameObject.activeSelf);
+        // Hover shows it; selecting another upgrade deselects this one and hides it.
+        Assert.IsAssignableFrom<UnityEngine.EventSystems.IPointerEnterHandler>(fade).OnPointerEnter(null);
+        Assert.True(fade.descripcionUpgrade.gameObject.activeSelf);
+        Assert.IsAssignableFrom<UnityEngine.EventSystems.IDeselectHandler>(fade).OnDeselect(null);
         Assert.False(fade.descripcionUpgrade.gameObject.activeSelf);
     }
 

@@ -41,7 +41,7 @@ public class Tutorial : MonoBehaviour
         instruccion1.enabled = false;
         incoming.enabled = false;
         yield return new WaitForSeconds(8f);
-        instruccion1.enabled = false;
+        instruccion2.enabled = true;
         yield return new WaitForSeconds(12f);
         instruccion3.enabled = true;
         DeployButon.SetActive(true);
@@ -51,7 +51,7 @@ public class Tutorial : MonoBehaviour
         instruccion4.enabled = true;
         yield return new WaitForSeconds(21f);
         instruccion4.enabled = false;
-        instruccion3.enabled = false;
+        instruccion2.enabled = false;
         yield return new WaitForSeconds(22f);
         instruccion5.enabled = true;
         yield return new WaitForSeconds(40f);

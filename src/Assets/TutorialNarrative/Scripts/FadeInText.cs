@@ -3,7 +3,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 
-public class FadeInText : MonoBehaviour, ISelectHandler, IPointerExitHandler, IEventSystemHandler
+public class FadeInText : MonoBehaviour, ISelectHandler, IPointerExitHandler, IEventSystemHandler, IPointerEnterHandler, IDeselectHandler
 {
 
     public Text descripcionUpgrade;
