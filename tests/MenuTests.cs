@@ -305,7 +305,7 @@ public class MenuTests : GameTest
     public void LevelSelector_Reset_ClearsPrefs_AndProgressReset_RestoresANewGame()
     {
         Edit<LevelManager.PlayerProgress>("PlayerProgress.json", p => { p.Episode1CurrentMission = 4; p.E1M1LevelStars = 3; p.E1M2HordeComplete = 1; p.E1M3TitanComplete = 1; p.E1S1Waves = 12; p.SeActivoBossMap1 = true; });
-        Edit<Save>("User01SaveData.json", s => { s.stars = 900; s.Gold = 40; s.isFirstGame = true; s.levelsUnlock = 5; });
+        Edit<Save>("User01SaveData.json", s => { s.stars = 900; s.Gold = 40; s.killCount = 12; s.isFirstGame = true; s.levelsUnlock = 5; });
         Edit<userData.OdinStats>("OdinStats.json", o => { o.OdinDamage = 500; o.OdinFireRate = 5; o.OdinMaxAmmo = 60; o.OdinDamageLevel = 2; o.OdinFireRateLevel = 1; o.OdinMaxAmmoLevel = 1; });
         userData user = User();
         Progress();
@@ -316,7 +316,6 @@ public class MenuTests : GameTest
         selector.Reset();
         Assert.Equal(0, PlayerPrefs.GetInt("levelReached"));
 
-        float stars = userData.stars;
         selector.PlayerProgressCallReset();
         LevelManager.PlayerProgress progress = Saved<LevelManager.PlayerProgress>("PlayerProgress.json");
         Assert.Equal(0, progress.Episode1CurrentMission + progress.E1M1LevelStars + progress.E1M2HordeComplete + progress.E1M3TitanComplete + progress.E1S1Waves);
@@ -325,7 +324,13 @@ public class MenuTests : GameTest
         Assert.Equal((250f, 300f, 1, false), (saved.stars, saved.Gold, saved.levelsUnlock, saved.isFirstGame));
         Assert.Equal((350f, 3f, 40f), (user.OdinDamage, user.OdinFireRate, user.OdinAmmo));
         Assert.Equal(0, user.OdinDamageLevel + user.OdinFireRateLevel + user.OdinMaxAmmoLevel);
-        Assert.Equal(stars + 2 * 200 + 175 + 100, userData.stars);
+        // The kept LevelManager and userData hold the new game too (the level select shows mission 1 only),
+        // and ODIN's reset is saved.
+        LevelManager lm = LevelManager.Instance;
+        Assert.Equal(0, lm.Episode1CurrentMission + lm.E1M1LevelStars + lm.E1M2HordeComplete + lm.E1M3TitanComplete + lm.E1S1Waves);
+        Assert.Equal((250f, 300f, 0f), (userData.stars, userData.Gold, userData.killCount));
+        userData.OdinStats odin = Saved<userData.OdinStats>("OdinStats.json");
+        Assert.Equal((350f, 0), (odin.OdinDamage, odin.OdinDamageLevel + odin.OdinFireRateLevel + odin.OdinMaxAmmoLevel));
         AssertNoErrors();
     }
 

@@ -124,6 +124,9 @@ public class userData : MonoBehaviour
         dataSave.killCount = 0;
         dataSave.isBoss1AnimaDone = false;
         dataSave.isBoss1AnimaReady = false;
+        stars = dataSave.stars;
+        Gold = dataSave.Gold;
+        killCount = dataSave.killCount;
         jsonString = JsonUtility.ToJson(dataSave);
         File.WriteAllText(filePath, jsonString);
     }

@@ -358,7 +358,8 @@ public class LevelSelector : MonoBehaviour {
 	public void PlayerProgressCallReset()
 	{
 		levelManager.resetPlayerProgress();
-		userData.ResetNewGame();
 		userData.ResetOdinStats();
+		userData.SaveOdinStats();
+		userData.ResetNewGame();
 	}
 }

@@ -270,6 +270,7 @@ public class LevelManager : MonoBehaviour
 
         jsonString = JsonUtility.ToJson(PlayerProgress);
         File.WriteAllText(filePath, jsonString);
+        LoadPlayerProgress();
 
         Debug.Log("Player progres Reset");
     }
