@@ -158,7 +158,7 @@ public class WaveTests : GameTest
         wall.isDefence = true;
         wall.healthBar = wallGo.AddComponent<Image>();
         Wake(wallGo);
-        WaveSpawner spawner = Campaign(3f,
+        Campaign(3f,
             new Wave { enemyPrefab = grab, count = 1, rate = 10f },
             new Wave { enemyPrefab = kaiju, count = 2, rate = 10f });
 
