@@ -81,7 +81,7 @@ public class CombatTests : GameTest
     public void KilledEnemyPlaysItsDeathSoundAndPaysMoneyGoldAndKill()
     {
         Level();
-        Pool(Kaiju());
+        Pool(Kaiju(set: a => a.DeathSprite = new[] { a.DeathSprite[1] })); // one corpse only
         EnemyAI e = Spawn("Kaiju", 20f, 3f);
         Engine.Frame();
         float money = PlayerStats.Money, gold = GameManager.GoldToAdd;
@@ -159,8 +159,10 @@ public class CombatTests : GameTest
         Assert.Equal(500f - 8 * 7f, Base.baseShield); // only the ray reaches the base, once a second (fire rate 1), not every step
     }
 
-    [Fact]
-    public void EnemyHitsAWallUntilItDiesByItsDeathAnimation()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]   // a flyer keeps hitting while it stays on the wall
+    public void EnemyHitsAWallUntilItDiesByItsDeathAnimation(bool flyer)
     {
         Level();
         DamageableObject wall = Thing<DamageableObject>("Wall", "DamageableObject", 0f, trigger: false);
@@ -168,7 +170,7 @@ public class CombatTests : GameTest
         wall.startHealth = 30f; wall.hasAnimation = true; wall.AnimationDeathName = "WallDown";
         wall.rigi = wall.GetComponent<Collider2D>();
         Wake(wall.gameObject);
-        Pool(Kaiju(set: a => a.AnimationFireIn = a.AnimationFireOut = 0.5f));
+        Pool(Kaiju(set: a => { a.AnimationFireIn = a.AnimationFireOut = 0.5f; a.isFlyerUnit = flyer; }));
         Spawn("Kaiju", 0.8f);
 
         Engine.Run(2.2f);

@@ -142,7 +142,6 @@ public class WaveTests : GameTest
     {
         GameObject kaiju = Kaiju(), grab = Kaiju("Grabonoid");
         grab.GetComponent<EnemyAI>().isGrabonoid = true;
-        grab.GetComponent<EnemyAI>().DoShake = true;
         Level(false, (kaiju, 2, true), (grab, 1, true));
         WaveSpawnerSurvival.EnemiesAlive = 0; // no survival spawner here to reset it
         GameObject cam = Make("Main Camera", "MainCamera");

@@ -403,6 +403,14 @@ public class EnemyAI : MonoBehaviour
         SlowModificator = 2;
     }
 
+    private void OnTriggerStay2D(Collider2D other) //FixedUpdate clears the colliding each physics step, so it is set again while the unit stays on a defence
+    {
+        if (other.CompareTag("DamageableObject"))
+        {
+            isColliding = true;
+        }
+    }
+
     private void OnTriggerExit2D(Collider2D collision) //Removes speed slow to continue moving, this enables for when the enemy leaves some area of detection
     {
         if (collision.CompareTag("SlowDownTrap"))
@@ -449,14 +457,14 @@ public class EnemyAI : MonoBehaviour
     #region Melee Attack Base Grabonoid style 
     private IEnumerator GrabonoidAttackBASE() //On GRABONOID style, attack is delayed due to animation required
     {        
-        camShake.Shake(camShakeAmt, 0.1f); //Camera shake
+        if (DoShake) camShake.Shake(camShakeAmt, 0.1f); //Camera shake
 
         if (animator)
         {
             animator.SetTrigger("EnemyAttack"); //Melee attack animation trigger
         }
 
-        camShake.Shake(camShakeAmt, 0.1f);
+        if (DoShake) camShake.Shake(camShakeAmt, 0.1f);
         speed = 0; //Stops unit to atack on base
 
         yield return new WaitForSeconds(AnimationFireIn); //Delay to play audio at Melee attack with Grabonoid
@@ -464,7 +472,7 @@ public class EnemyAI : MonoBehaviour
         
 
         yield return new WaitForSeconds(0.8f);
-        camShake.Shake(camShakeAmt, 0.1f);
+        if (DoShake) camShake.Shake(camShakeAmt, 0.1f);
 
         GameObject effectIns = ObjectPooler.SharedInstance.GetPooledObject(hitFX.name); //Activates a pooler FX
         Debug.Log("Attack Base GRAB 2"); //Test
@@ -482,7 +490,7 @@ public class EnemyAI : MonoBehaviour
         LeaveEnemiesAlive();
         gameObject.SetActive(false); //After the entire event, this despawns
         animator.SetTrigger("EnemyAttack"); //Melee attack animation trigger        
-        camShake.Shake(camShakeAmt, 0.15f);
+        if (DoShake) camShake.Shake(camShakeAmt, 0.15f);
     }
     #endregion
 
@@ -611,13 +619,13 @@ public class EnemyAI : MonoBehaviour
     {
         Node = building.GetComponentInParent<Node>();
         isRangedUnit = true;
-        camShake.Shake(camShakeAmt, 0.1f);
+        if (DoShake) camShake.Shake(camShakeAmt, 0.1f);
 
         if (animator)
         {
             animator.SetTrigger("EnemyAttack");
         }
-        camShake.Shake(camShakeAmt, 0.1f);
+        if (DoShake) camShake.Shake(camShakeAmt, 0.1f);
 
         GameObject Defensa = building.transform.gameObject;
 
@@ -628,22 +636,22 @@ public class EnemyAI : MonoBehaviour
         
 
         yield return new WaitForSeconds(0.8f); //Allow delay from grab to attack, to match the animation FX
-        camShake.Shake(camShakeAmt, 0.1f);
+        if (DoShake) camShake.Shake(camShakeAmt, 0.1f);
         if (building) //call HitFX function and camshake, destroy defence and re camshake
         {
             HitFX(building);
-            camShake.Shake(camShakeAmt, 0.1f);
+            if (DoShake) camShake.Shake(camShakeAmt, 0.1f);
             Destroy(Defensa);
-            camShake.Shake(camShakeAmt, 0.1f);
+            if (DoShake) camShake.Shake(camShakeAmt, 0.1f);
             
         }
         yield return new WaitForSeconds(0.7f); //Simple delay to despawn after ALL that happened, 0.7f to match the FX of hit
-        camShake.Shake(camShakeAmt, 0.1f);
+        if (DoShake) camShake.Shake(camShakeAmt, 0.1f);
         LeaveEnemiesAlive();
         gameObject.SetActive(false); //Despawns the object 
         yield return new WaitForSeconds(0.7f);
         animator.SetTrigger("EnemyAttack");
-        camShake.Shake(camShakeAmt, 0.15f);
+        if (DoShake) camShake.Shake(camShakeAmt, 0.15f);
     }
     #endregion
 
@@ -652,13 +660,13 @@ public class EnemyAI : MonoBehaviour
     {
         isRangedUnit = true;
         Node = building.GetComponentInParent<Node>();
-        camShake.Shake(camShakeAmt, 0.1f);
+        if (DoShake) camShake.Shake(camShakeAmt, 0.1f);
 
         if (animator)
         {
             animator.SetTrigger("EnemyAttack");
         }
-        camShake.Shake(camShakeAmt, 0.1f);
+        if (DoShake) camShake.Shake(camShakeAmt, 0.1f);
 
         GameObject Defensa = building.transform.gameObject;
 
@@ -669,20 +677,20 @@ public class EnemyAI : MonoBehaviour
         
 
         yield return new WaitForSeconds(0.8f);
-        camShake.Shake(camShakeAmt, 0.1f);
+        if (DoShake) camShake.Shake(camShakeAmt, 0.1f);
         if (building)
         {
             HitFXTurret(building);
-            camShake.Shake(camShakeAmt, 0.1f);
+            if (DoShake) camShake.Shake(camShakeAmt, 0.1f);
             Destroy(Defensa);
-            camShake.Shake(camShakeAmt, 0.1f);
+            if (DoShake) camShake.Shake(camShakeAmt, 0.1f);
 
         }
         yield return new WaitForSeconds(0.7f);
         LeaveEnemiesAlive();
         gameObject.SetActive(false);
         animator.SetTrigger("EnemyAttack");
-        camShake.Shake(camShakeAmt, 0.15f);
+        if (DoShake) camShake.Shake(camShakeAmt, 0.15f);
     }
     #endregion
 
@@ -691,13 +699,13 @@ public class EnemyAI : MonoBehaviour
     {
         Node = building.GetComponentInParent<Node>();
         isRangedUnit = true;
-        camShake.Shake(camShakeAmt, 0.1f);
+        if (DoShake) camShake.Shake(camShakeAmt, 0.1f);
 
         if (animator)
         {
             animator.SetTrigger("EnemyAttack");
         }
-        camShake.Shake(camShakeAmt, 0.1f);
+        if (DoShake) camShake.Shake(camShakeAmt, 0.1f);
 
         GameObject Defensa = building.transform.gameObject;
 
@@ -708,20 +716,20 @@ public class EnemyAI : MonoBehaviour
         
 
         yield return new WaitForSeconds(0.8f);
-        camShake.Shake(camShakeAmt, 0.1f);
+        if (DoShake) camShake.Shake(camShakeAmt, 0.1f);
         if (building)
         {
             HitFXGrinder(building);
-            camShake.Shake(camShakeAmt, 0.1f);
+            if (DoShake) camShake.Shake(camShakeAmt, 0.1f);
             Destroy(Defensa);
-            camShake.Shake(camShakeAmt, 0.1f);
+            if (DoShake) camShake.Shake(camShakeAmt, 0.1f);
 
         }
         yield return new WaitForSeconds(0.7f);
         LeaveEnemiesAlive();
         gameObject.SetActive(false);
         animator.SetTrigger("EnemyAttack");
-        camShake.Shake(camShakeAmt, 0.15f);
+        if (DoShake) camShake.Shake(camShakeAmt, 0.15f);
     }
     #endregion
 
@@ -761,7 +769,7 @@ public class EnemyAI : MonoBehaviour
         float test = inGameValue * ONUPayUpgrade; //In case I need to show the variable in the log
         yield return new WaitForSeconds(0.02f);
 
-        randDeathSpritesObj = Random.Range(0, 3); //Created a random number in relation to array of Deathanims, so it calls random corpse objects
+        randDeathSpritesObj = Random.Range(0, DeathSprite.Length); //Created a random number in relation to array of Deathanims, so it calls random corpse objects
         GameObject enemyDeathSprite = Instantiate(DeathSprite[randDeathSpritesObj], gameObject.transform.TransformPoint(0f, 0f, 0f), this.gameObject.transform.rotation); // spawns corpse sprite, with correspondant position and rotation relative to object
 
         yield return new WaitForSeconds(0.02f);
