@@ -469,13 +469,17 @@ public class CombatTests : GameTest
         MakeBase();
         Wake(Thing<DamageableObject>("Wall", "DamageableObject", 20f, trigger: false, y: 30f).gameObject);
         GameObject dasher = Kaiju("Dasher", 1000f), jumper = Kaiju("Jumper");
-        dasher.AddComponent<Rigidbody2D>(); dasher.AddComponent<dashEnemiesAbility>().speed = 30f;
+        dasher.AddComponent<Rigidbody2D>(); dashEnemiesAbility dash = dasher.AddComponent<dashEnemiesAbility>();
+        dash.speed = 30f; dash.fireRate = 1f;
         jumper.AddComponent<Rigidbody2D>(); jumper.AddComponent<jumpEnemyAbility>();
         Pool(dasher, jumper);
         EnemyAI d = Spawn("Dasher", 30f), j = Spawn("Jumper", 20.5f, 30f);
 
         Engine.Run(0.5f);
         Assert.InRange(d.transform.position.x, 15f, 17f); // 28 units a second
+        d.GetComponent<Rigidbody2D>().velocity = new Vector2(0f, 0f); // stopped: it dashes again at its fire rate, not at the next frame
+        Engine.Run(0.4f);
+        Assert.InRange(d.transform.position.x, 15f, 17f);
         Engine.Run(1f);
         Assert.InRange(d.transform.position.x, -0.5f, 0.5f); // stopped at the base
         Assert.Equal(Vector3.zero, (Vector3)d.GetComponent<Rigidbody2D>().velocity);

@@ -26,7 +26,7 @@ public class dashEnemiesAbility : MonoBehaviour
         if (!isOnBase && fireCountDown <= 0 && enemy.health <= 1500 && enemy.health >= 400)
         {
             dash();
-            timeToAbility = 1f / fireRate; //Counter for attacks
+            fireCountDown = 1f / fireRate; //Counter for attacks
         }
         fireCountDown -= Time.deltaTime;
     }
