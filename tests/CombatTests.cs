@@ -330,6 +330,7 @@ public class CombatTests : GameTest
         Engine.Run(1f);
         Assert.InRange(near.health, 1f, 250f);
         Assert.True(audio.sounds[1].source.isPlaying);
+        kappa.SetActive(false); kappa.SetActive(true); // off and on while reloading: it fires again
         Engine.Run(4f);
         Assert.False(near.gameObject.activeSelf);
         Assert.Equal(kills + 1, GameManager.killCount);
@@ -337,6 +338,13 @@ public class CombatTests : GameTest
         Assert.Equal(300f, far.health); // out of range 125
         Assert.All(Pooled("Bullet"), o => Assert.False(o.activeSelf));
         Assert.InRange(Pooled("Bullet").Length, 1, 5); // 6 hits with reused bullets
+
+        GameObject mech = Make("Mech", null, 125f); // a mech without saved stats fires its damage level 0 bullets
+        Turret m = mech.AddComponent<Turret>();
+        m.bulletPrefabMk0 = bullet; m.firePoint = mech.transform;
+        mech.AddComponent<Animator>(); Wake(mech);
+        Engine.Run(0.5f);
+        Assert.True(far.health < 300f);
         AssertNoErrors();
     }
 

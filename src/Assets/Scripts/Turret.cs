@@ -49,12 +49,14 @@ public class Turret : MonoBehaviour
     }
     void OnEnable()
     {
+        isReloading = false; //A reload stopped by disabling the turret ends here, the ammo is refilled below
         LoadStats();
         currentAmmo = maxAmmo;
         animator = GetComponent<Animator>();
         InvokeRepeating("UpdateTarget", 0f, 0.3f);
     }
     void LoadStats(){
+        this.bulletPrefab = bulletPrefabMk0; //Damage level 0 unless the stats say otherwise
         var lista = userData.Instance.mechsStats;
         Debug.Log("listaMechStats" + lista);
         if(lista!= null)
