@@ -348,6 +348,17 @@ public class CombatTests : GameTest
         AssertNoErrors();
     }
 
+    static TurretTramp Tramp(float x, bool laser, GameObject bullet)
+    {
+        GameObject go = Make("Tramp", null, x);
+        TurretTramp t = go.AddComponent<TurretTramp>();
+        (t.lineRenderer = go.AddComponent<LineRenderer>()).enabled = false;
+        t.impactEffect = go.AddComponent<ParticleSystem>(); t.Laserattack = go.AddComponent<AudioSource>();
+        t.firePoint = go.transform; t.bulletPrefab = bullet; t.useLaser = laser; t.canAttackAir = laser;
+        Wake(go);
+        return t;
+    }
+
     [Fact]
     public void TurretTrampShootsLandNotFlyersAndItsLaserBurnsTheNearest()
     {
@@ -355,18 +366,8 @@ public class CombatTests : GameTest
         GameObject bullet = Shell();
         Pool(Kaiju(), Kaiju("Drone", set: a => { a.isFlyerUnit = true; a.isMeleeUnit = false; }), bullet);
         EnemyAI land = Spawn("Kaiju", 8f), air = Spawn("Drone", 2f);
-        TurretTramp Tramp(float x, bool laser)
-        {
-            GameObject go = Make("Tramp", null, x);
-            TurretTramp t = go.AddComponent<TurretTramp>();
-            (t.lineRenderer = go.AddComponent<LineRenderer>()).enabled = false;
-            t.impactEffect = go.AddComponent<ParticleSystem>(); t.Laserattack = go.AddComponent<AudioSource>();
-            t.firePoint = go.transform; t.bulletPrefab = bullet; t.useLaser = laser; t.canAttackAir = laser;
-            Wake(go);
-            return t;
-        }
-        Tramp(0f, false);
-        TurretTramp beam = Tramp(14f, true);
+        Tramp(0f, false, bullet);
+        TurretTramp beam = Tramp(14f, true, bullet);
 
         Engine.Run(0.2f);
         Assert.True(beam.lineRenderer.enabled);
@@ -377,6 +378,27 @@ public class CombatTests : GameTest
         Assert.True(land.health < 250f);
         Assert.False(beam.lineRenderer.enabled); // reloading
         Assert.Equal(300f, air.health);
+    }
+
+    [Fact]
+    public void TurretTrampOnABossShootsAtItsFireRateAndItsLaserDrainsOneAmmoAStep()
+    {
+        Level();
+        GameObject path = Make("Waypoints");
+        Wake(Make("Point", null, -100f)).transform.parent = path.transform;
+        Wake(path).AddComponent<Waypoints>();
+        GameObject bullet = Shell();
+        Pool(Kaiju("Boss", 1000f, set: a => a.gameObject.AddComponent<Boss1>().heathbar = a.heathbar), bullet);
+        EnemyAI boss = Spawn("Boss", 10f), lasered = Spawn("Boss", 60f);
+        Tramp(0f, false, bullet);
+        TurretTramp beam = Tramp(50f, true, bullet);
+
+        Engine.Run(0.25f);
+        Assert.True(beam.lineRenderer.enabled);   // 12 of its 15 ammo, one a step
+        Assert.Equal(1000f, lasered.health);      // the boss's laser only
+        Engine.Run(1f);
+        Assert.Equal(900f, boss.health);          // 2 bullets in 1.25 s at fire rate 1
+        AssertNoErrors();
     }
 
     [Fact]

@@ -152,8 +152,7 @@ public class TurretTramp : MonoBehaviour
             {
                 LaserBoss();
             }
-
-            if (canAttackLand && !targetEnemy.isFlyerUnit)
+            else if (canAttackLand && !targetEnemy.isFlyerUnit)
             {
                 Laser();
             }
@@ -171,6 +170,7 @@ public class TurretTramp : MonoBehaviour
             else
             {
                 fireCountDown -= Time.deltaTime;
+                return;
             }
         }
 
