@@ -378,6 +378,17 @@ public class WaveTests : GameTest
         Assert.False(go.activeSelf);
         Assert.Equal(money + boss.goldValue, PlayerStats.Money);
         Assert.Equal(35, WaveSpawner.EnemiesAlive);
+
+        go.SetActive(true); // the pool gives it again: it can die again
+        boss.TakeDamage(boss.startHealth);
+        Engine.Run(2.1f);
+        Assert.False(go.activeSelf);
+        go.SetActive(true); // and walks the path from its first waypoint, to its end
+        Engine.Run(6f);
+        Assert.True(go != null);
+        Engine.Run(20f);
+        Assert.True(go == null);
+        Assert.Equal(Active("Kaiju"), WaveSpawner.EnemiesAlive);
         AssertNoErrors();
     }
 }

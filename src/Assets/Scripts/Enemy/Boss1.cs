@@ -42,6 +42,8 @@ public class Boss1 : MonoBehaviour
 	{
 		WaveSpawner.EnemiesAlive++;
 		isSpawning = false;
+		isDead = false;
+		wavepointIndex = 0;
 		health = startHealth;
 		speed = startSpeed;
 		animator = GetComponent<Animator>();
@@ -71,7 +73,7 @@ public class Boss1 : MonoBehaviour
 		if (collision.CompareTag("DamageableObject"))
 		{
 			DamageableObject wall = collision.GetComponent<DamageableObject>();
-			if (wall != null)
+			if (wall != null && wall.isDefence == false)
 			{
 
 				wall.TakeDamage(DoObjectDamage);
@@ -143,6 +145,7 @@ public class Boss1 : MonoBehaviour
 	{
 		if (wavepointIndex >= Waypoints.points.Length - 1)
 		{
+			WaveSpawner.EnemiesAlive--;
 			Destroy(gameObject);
 			return;
 		}
