@@ -410,13 +410,16 @@ public class CombatTests : GameTest
         Wake((grinder.attackSound = grinder.gameObject.AddComponent<AudioSource>()).gameObject);
         GameObject ice = Wake(Thing<Collider2D>("Ice", "SlowDownTrap", 0f, 1f, y: 20f).gameObject);
         EnemyAI walker = Spawn("Kaiju", 4f), drone = Spawn("Drone", 6f), frozen = Spawn("Kaiju", 4f, 20f);
+        GameObject shot = Wake(Thing<Collider2D>("Shot", null, 0f).gameObject); // no EnemyAI: it goes in and out
 
         Engine.Run(1f);
         Assert.InRange(walker.transform.position.x, 1.5f, 1.9f); // 2 units a second in the grinder
         Assert.InRange(walker.health, 400f, 700f);
-        Assert.True(grinder.attackSound.isPlaying);
         Assert.Equal(1f, drone.transform.position.x, 1);
         Assert.Equal(300f, drone.health);
+        shot.SetActive(false);
+        Engine.Frame();
+        Assert.True(grinder.attackSound.isPlaying);
         float x = frozen.transform.position.x;
         Engine.Run(0.5f);
         Assert.Equal(x, frozen.transform.position.x);
@@ -424,6 +427,7 @@ public class CombatTests : GameTest
         ice.SetActive(false);
         Engine.Run(0.5f);
         Assert.InRange(frozen.transform.position.x, x - 2.6f, x - 2f);
+        AssertNoErrors();
     }
 
     [Fact]

@@ -22,7 +22,7 @@ public class TrapAbility : MonoBehaviour
     {
         EnemyAI droneUnit = hit.GetComponent<EnemyAI>();
 
-        if (_triggered)
+        if (_triggered || droneUnit == null)
         {
             return;
         }
@@ -40,7 +40,7 @@ public class TrapAbility : MonoBehaviour
     {
         EnemyAI droneUnit = hit.GetComponent<EnemyAI>();
 
-        if (!_triggered && droneUnit.isFlyerUnit)
+        if (droneUnit == null || !_triggered && droneUnit.isFlyerUnit)
         {
             Debug.Log("0");
             return;
