@@ -194,7 +194,7 @@ public class CombatTests : GameTest
             d.healthBar = d.gameObject.AddComponent<Image>(); d.startHealth = 90f;
             return d;
         }
-        DamageableObject wall = Obj("Wall"), tank = Obj("Tank"), mine = Obj("Mine"), tower = Obj("Tower");
+        DamageableObject wall = Obj("Wall"), tank = Obj("Tank"), mine = Obj("Mine"), tower = Obj("Tower"), crate = Obj("Crate");
         wall.isWall = wall.HasShield = true; wall.startShield = 100f;
         tank.isUnit = true; tank.UnitName = "Tank";
         mine.hasVFX = true; mine.DamageEffect = Engine.Prefab("Boom");
@@ -202,7 +202,7 @@ public class CombatTests : GameTest
         tower.DeathSound = new[] { new AudioClip(), new AudioClip(), new AudioClip() };
         AudioSource cry = tower.gameObject.AddComponent<AudioSource>();
         tower.gameObject.AddComponent<Animator>();
-        foreach (var d in new[] { wall, tank, mine, tower }) Wake(d.gameObject);
+        foreach (var d in new[] { wall, tank, mine, tower, crate }) Wake(d.gameObject);
         Engine.Frame();
 
         wall.TakeDamage(300f);
@@ -218,9 +218,9 @@ public class CombatTests : GameTest
         Engine.Frame();
         Assert.Equal(2f / 3f, tank.healthBar.fillAmount, 3); // armor 3: both armor techs
 
-        mine.TakeDamage(90f); tower.TakeDamage(90f);
+        mine.TakeDamage(90f); tower.TakeDamage(90f); crate.TakeDamage(90f);
         Engine.Frame();
-        Assert.True(mine == null);
+        Assert.True(mine == null && crate == null); // no death kind set: it goes at once
         Assert.NotNull(GameObject.Find("Boom(Clone)"));
         Assert.True(cry.isPlaying);
         Assert.Contains(cry.clip, tower.DeathSound);

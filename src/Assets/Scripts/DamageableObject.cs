@@ -146,6 +146,8 @@ public class DamageableObject : MonoBehaviour
 		Destroy (gameObject);
 		}else if(hasAnimation == true && hasAudio == false && hasVFX == false){
 		StartCoroutine(KillOnAnimationOnly());
+		}else{
+		Destroy (gameObject);
 		}
 	}	
 	IEnumerator KillOnAnimationOnly()
@@ -184,7 +186,7 @@ public class DamageableObject : MonoBehaviour
 		
 		playAudioDeath();
 		yield return new WaitForSeconds(waitAudioToAnim);
-		animador.SetTrigger ("Death");
+		animador.SetTrigger (AnimationDeathName);
 		yield return new WaitForSeconds(waitAnimToFX);
 		GameObject effect = (GameObject)Instantiate(DamageEffect, DamageEffectSpawn.transform.position, Quaternion.identity);
 		Destroy (effect, DuracionFX);
@@ -194,7 +196,7 @@ public class DamageableObject : MonoBehaviour
     }
 	public void playAudioDeath()
     {
-      int random = Random.Range(0, ArraySize);
+      int random = Random.Range(0, DeathSound.Length);
       death.clip = DeathSound[random];
       death.Play();
     }
