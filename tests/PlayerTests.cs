@@ -411,14 +411,13 @@ public class PlayerTests : GameTest
         GameObject projectile = Engine.Prefab("Misile");
         projectile.tag = "Misile";
         GameObject go = Make("Launcher");
-        go.transform.rotation = Quaternion.Euler(0f, 90f, 0f);   // forward points right
         ProyectileAbility launcher = go.AddComponent<ProyectileAbility>();
         launcher.projectile = projectile.AddComponent<Rigidbody2D>();
         launcher.bulletSpawn = go.transform;
         launcher.maxAmmo = 3; launcher.fireRate = 0.5f; launcher.reloadTime = 2f;
         Wake(go);
         Engine.Frame();
-        Click();
+        Click(); Click();   // the second click comes while the burst is on: no second burst
         Engine.Run(1.2f);
         GameObject[] shots = GameObject.FindGameObjectsWithTag("Misile");
         Assert.Equal(3, shots.Length);

@@ -27,6 +27,8 @@ public class ProyectileAbility : MonoBehaviour
 
     private bool isReloading;
 
+    private bool isShooting;
+
     private bool isReady; 
 
     private bool onAbilityTogglee;
@@ -43,6 +45,7 @@ public class ProyectileAbility : MonoBehaviour
     private void OnEnable()
     {
         isReloading = false;
+        isShooting = false;
     }
 
     private void Awake()
@@ -74,7 +77,7 @@ public class ProyectileAbility : MonoBehaviour
             return;
 
         }
-        if (Input.GetButtonDown("Fire1") && Time.time > nextFireTime)
+        if (Input.GetButtonDown("Fire1") && Time.time > nextFireTime && !isShooting)
         {
             //Misil.
             Debug.Log("Fire1");
@@ -85,12 +88,13 @@ public class ProyectileAbility : MonoBehaviour
 
     IEnumerator shoot()
     {
+        isShooting = true;
         for (int i = 0; i < maxAmmo; i++)
         {
             // Fuerza hacia delante e instancia la Prefab del proyectil en la posición apuntada
             Rigidbody2D cloneRb = Instantiate(projectile, bulletSpawn.position, Quaternion.identity);
 
-            cloneRb.AddForce(bulletSpawn.transform.forward * projectileForce);
+            cloneRb.AddForce(bulletSpawn.transform.right * projectileForce);
 
             yield return new WaitForSeconds(fireRate);
 
@@ -99,6 +103,7 @@ public class ProyectileAbility : MonoBehaviour
 
         }
         yield return new WaitForSeconds(1f);
+        isShooting = false;
     }
     IEnumerator Reload()
     {
