@@ -329,6 +329,10 @@ public class PlayerTests : GameTest
         Engine.Run(6.5f);
         Assert.Equal(5000f - 7 * 50f, enemy.health);   // FrozenRay mk1: 7 rockets
         Assert.False(fa.AbilityMouse.activeSelf);
+        GameObject dud = Object.Instantiate(Rocket("Dud", 50, 0f), Vector3.zero, Quaternion.identity);
+        dud.GetComponent<rocket>().seek(Vector3.zero);   // no radius and no target: it ends all the same
+        Engine.Run(0.1f);
+        Assert.True(dud == null);
         AssertNoErrors();
     }
 
@@ -383,22 +387,23 @@ public class PlayerTests : GameTest
         GameObject wall = Make("Wall", null, 0f, 10f);
         wall.AddComponent<Collider2D>();
         Wake(wall);
-        AbilityMisile first = Misile(5f, 0f), second = Misile(0f, 10f);
+        Wake(Make("Rock", null, 0f, -10f)).AddComponent<Collider2D>();
+        AbilityMisile first = Misile(5f, 0f), second = Misile(0f, 10f), third = Misile(5f, 0f, 0f), fourth = Misile(0f, -10f, 0f);
         Engine.Frame();
-        Assert.Equal(4950f, onHit.health);
-        Assert.True(first == null);
+        Assert.Equal(4900f, onHit.health);   // the first's explosion, the third (no radius) on the enemy it hits
+        Assert.True(first == null && third == null);
         Assert.Equal(5000f, nearWall.health);
         Engine.Run(1f);
         Assert.Equal(4950f, nearWall.health);
-        Assert.True(second == null);
+        Assert.True(second == null && fourth == null);
         AssertNoErrors();
 
-        static AbilityMisile Misile(float x, float y)
+        static AbilityMisile Misile(float x, float y, float radius = 2f)
         {
             GameObject go = Make("Misile", null, x, y);
             go.AddComponent<Collider2D>().isTrigger = true;
             AbilityMisile m = go.AddComponent<AbilityMisile>();
-            m.ExplosionRadius = 2f;
+            m.ExplosionRadius = radius;
             m.impactEffect = Engine.Prefab("Impact");
             Wake(go);
             return m;

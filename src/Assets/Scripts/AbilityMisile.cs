@@ -27,6 +27,7 @@ public class AbilityMisile : MonoBehaviour
     {
         if (collision.GetComponent<Collider2D>().CompareTag("Enemy"))
         {
+            target = collision.transform;
             HitTarget();
         }
         else
@@ -45,7 +46,7 @@ public class AbilityMisile : MonoBehaviour
         {
             Explode();
         }
-        else
+        else if (target != null)
         {
             Damage(target);
         }

@@ -67,7 +67,7 @@ public class rocket : MonoBehaviour {
 		{
 			Explode ();
 		} 
-		else 
+		else if (Atarget != null)
 		{
 			Damage (Atarget);
 		}
