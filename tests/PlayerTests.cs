@@ -337,7 +337,7 @@ public class PlayerTests : GameTest
     }
 
     [Fact]
-    public void FrozenAbility_Techs_ShortenTheFirstCooldown_AndFireMoreTimeRockets_RightClickCancels()
+    public void FrozenAbility_Techs_ShortenEachCooldown_AndFireMoreTimeRockets_RightClickCancels()
     {
         Tech("FrozenRaymk1"); Tech("FrozenRaymk2"); Tech("AbilitesRechargeTimeMk2");
         Level();
@@ -356,8 +356,10 @@ public class PlayerTests : GameTest
 
         Engine.PressKey(KeyCode.F); Engine.Frame();
         Click();
-        Engine.Run(9f);
-        Assert.False(fa.Ability1.interactable);   // the full 10 s again
+        Engine.Run(2.9f);
+        Assert.False(fa.Ability1.interactable);
+        Engine.Run(6.1f);
+        Assert.True(fa.Ability1.interactable);    // 10 s - 7 s again, not the full 10 s
         Engine.Run(2.5f);
         Assert.Equal(5000f - 13 * 10f, enemy.health);   // mk2: 13 time rockets
         AssertNoErrors();

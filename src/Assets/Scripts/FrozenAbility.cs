@@ -51,12 +51,12 @@ public class FrozenAbility : MonoBehaviour
         {
             if (TechStatus.AbilityRechargeMk1 == 1)
             {
-                AbilityCoolDown = AbilityCoolDown - 7f;
+                AbilityCoolDownStart = AbilityCoolDownStart - 7f;
             }
 
             if (TechStatus.AbilityRechargeMk2 == 1)
             {
-                AbilityCoolDown = AbilityCoolDown - 7f;
+                AbilityCoolDownStart = AbilityCoolDownStart - 7f;
             }
 
             Debug.Log("Esta levantando user data FROZEN" + TechStatus);
@@ -91,6 +91,7 @@ public class FrozenAbility : MonoBehaviour
         }
 
         currentAmmo = maxAmmo;
+        AbilityCoolDown = AbilityCoolDownStart; //The recharge upgrades shorten every cooldown, not only the first
     }
 
     void Update()
