@@ -181,7 +181,7 @@ public class WaveTests : GameTest
         Level(false, (kaiju, 2, true));
         WaveSpawner spawner = Campaign(12f,
             new Wave { enemyPrefab = kaiju, count = 1, rate = 10f },
-            new Wave { enemyPrefab = kaiju, count = 2, rate = 10f });
+            new Wave { enemyPrefab = kaiju, count = 2, rate = 0.25f });
         spawner.NextWave.onClick.AddListener(spawner.SkipWaveButton);
 
         Engine.Run(5.5f);   // first wave out, 12 s to the next one: no skip yet
@@ -198,8 +198,14 @@ public class WaveTests : GameTest
 
         Engine.Run(0.5f);   // the next wave comes at once
         Assert.Equal(2, PlayerStats.Rounds);
+        Assert.Equal(2, Active("Kaiju"));
+        Assert.Equal("2", spawner.enemiesAliveText.text);
+
+        Engine.Run(2f);     // skipped again while that wave is still coming out: it comes once, and no wave after the last
+        spawner.NextWave.onClick.Invoke();
+        Engine.Run(8f);
+        Assert.Equal(2, PlayerStats.Rounds);
         Assert.Equal(3, Active("Kaiju"));
-        Assert.Equal("3", spawner.enemiesAliveText.text);
         AssertNoErrors();
     }
 

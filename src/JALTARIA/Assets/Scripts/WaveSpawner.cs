@@ -9,6 +9,7 @@ public class WaveSpawner : MonoBehaviour {
     public Wave[] waves;
     public Transform spawnPoint;
     int waveIndex = 0;
+    bool isSpawning;
 
     [Header("Steup")]
     public Text waveCountdownText;
@@ -37,7 +38,7 @@ public class WaveSpawner : MonoBehaviour {
             this.enabled = false;
         }
 
-        if (countdown <= 0f && waveIndex <= waves.Length)
+        if (countdown <= 0f && waveIndex < waves.Length && !isSpawning)
         {
             StartCoroutine(SpawnWave());
             countdown = timeBetweenWaves;
@@ -75,6 +76,7 @@ public class WaveSpawner : MonoBehaviour {
 
     IEnumerator SpawnWave()
     {
+        isSpawning = true;
         PlayerStats.Rounds++;
 
         Wave wave = waves[waveIndex];
@@ -86,6 +88,7 @@ public class WaveSpawner : MonoBehaviour {
         }
 
         waveIndex++;
+        isSpawning = false;
     }
 
     void SpawnEnemy(string name)
