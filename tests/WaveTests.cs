@@ -241,6 +241,27 @@ public class WaveTests : GameTest
     }
 
     [Fact]
+    public void SurvivalWaveWin_WaitsUntilTheLastWaveIsAllOut()
+    {
+        GameObject kaiju = Kaiju();
+        Level(true, (kaiju, 2, true));
+        WaveSpawnerSurvival spawner = Survival(new EnemyType { enemy = kaiju, weight = 1f });
+        spawner.waveWin = true;
+        spawner.waveWinNumber = 1;
+
+        Engine.Run(1f);     // the first of wave 0's five enemies, killed: four are still to come
+        Kill();
+        Engine.Frame();
+        Assert.False(manager.completeLevelUI.activeSelf);
+        Engine.Run(41f);
+        Assert.Equal("4", spawner.enemiesAliveText.text);
+        Kill();
+        Engine.Frame();
+        Assert.True(manager.completeLevelUI.activeSelf);
+        AssertNoErrors();
+    }
+
+    [Fact]
     public void SurvivalSkipWave_PaysAndSpawnsAtOnce_TimerWinsOnlyWhenTimeToWin()
     {
         GameObject kaiju = Kaiju();

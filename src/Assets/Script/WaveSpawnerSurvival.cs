@@ -89,6 +89,7 @@ public class WaveSpawnerSurvival : MonoBehaviour {
     public Text TimerText;
     public GameManager gameManager;
     private bool stopSpawn = false;
+    private int wavesSpawning; //Waves whose enemies are still coming out
 
     void Start()
     {
@@ -130,7 +131,7 @@ public class WaveSpawnerSurvival : MonoBehaviour {
         }
 
         //Won Wave Survival
-        if (waveWin == true && waveWinNumber == WaveSpawnerSurvival.waveIndex && WaveSpawnerSurvival.EnemiesAlive == 0)
+        if (waveWin == true && waveWinNumber == WaveSpawnerSurvival.waveIndex && WaveSpawnerSurvival.EnemiesAlive == 0 && wavesSpawning == 0)
         {
             gameManager.WinLevel();
             waveWin = false;
@@ -181,6 +182,7 @@ public class WaveSpawnerSurvival : MonoBehaviour {
 
     IEnumerator SpawnWave()
     {
+        wavesSpawning++;
         PlayerStats.Rounds++;
 
         int enemyCount = Randomizer.GetEnemyCount(waveIndex);
@@ -199,6 +201,7 @@ public class WaveSpawnerSurvival : MonoBehaviour {
 
             yield return new WaitForSeconds(UnityEngine.Random.Range(spawnInterval * 0.5f, spawnInterval * 2));
         }
+        wavesSpawning--;
 
     }
 
