@@ -143,6 +143,11 @@ public class ProgressTests : GameTest
     public void HomeKey_WinsCampaignLevel_SavesTechPointsGoldKillsAndMissionStars()
     {
         GameManager gm = Level(1);
+        Debug.isDebugBuild = false; // a shipped build: the debug keys do nothing
+        Engine.PressKey(KeyCode.Home); Engine.PressKey(KeyCode.End);
+        Engine.Frame();
+        Assert.False(gm.completeLevelUI.activeSelf || gm.gameOverUI.activeSelf);
+        Debug.isDebugBuild = true;
         Kills(10, 100f);
         Engine.PressKey(KeyCode.Home);
         Engine.Frame();

@@ -82,6 +82,7 @@ namespace UnityEngine
             Application.streamingAssetsPath = Application.DefaultStreamingAssets;
             Random.InitState(0);
             Cursor.visible = true;
+            Debug.isDebugBuild = true;
         }
 
         // GetKeyDown is true in the next frame. Mouse0 also clicks the collider under the mouse (OnMouseDown)
@@ -621,6 +622,8 @@ namespace UnityEngine
     // to the standard error stream.
     public static class Debug
     {
+        // True in the editor and in development builds; the host sets it false to play as a shipped build.
+        public static bool isDebugBuild { get; set; } = true;
         public static void Log(object message) => Write(message, LogType.Log);
         public static void LogWarning(object message) => Write(message, LogType.Warning);
         public static void LogError(object message) => Write(message, LogType.Error);

@@ -196,12 +196,12 @@ public class GameManager : MonoBehaviour
     void Update()
     {
 
-		if (Input.GetKeyDown("end"))
+		if (Debug.isDebugBuild && Input.GetKeyDown("end"))
 		{
 			LoseLevel();
 		}
 
-		if (Input.GetKeyDown("home"))
+		if (Debug.isDebugBuild && Input.GetKeyDown("home"))
 		{
 			WinLevel();
 		}
