@@ -252,6 +252,25 @@ public class ProgressTests : GameTest
     }
 
     [Fact]
+    public void EndKey_LosesAtFullBaseHP_WithoutStars_AndOnlyOnce()
+    {
+        GameManager gm = Level();
+        Kills(10, 50f);
+        Engine.PressKey(KeyCode.End);
+        Engine.Frame();
+        Assert.True(gm.gameOverUI.activeSelf);
+        Assert.Equal(0, StarsShown(gm));
+        Assert.Equal(0, SavedProgress().E1M1LevelStars);
+        Engine.PressKey(KeyCode.End); // again, the game being over
+        Engine.Frame();
+        userData.User01SaveData saved = SavedUser();
+        Assert.Equal(250f + 5f, saved.stars); // kills/2, no star bonus
+        Assert.Equal(300f + 50f, saved.Gold);
+        Assert.Equal(10, saved.killCount);
+        AssertNoErrors();
+    }
+
+    [Fact]
     public void ContinueButtons_SaveCampaignHordeAndTitanProgress()
     {
         Engine.SetScenes("MainMenu", "LevelSelect", "Level03");

@@ -196,7 +196,7 @@ public class GameManager : MonoBehaviour
     void Update()
     {
 
-		if (Debug.isDebugBuild && Input.GetKeyDown("end"))
+		if (Debug.isDebugBuild && Input.GetKeyDown("end") && GameIsOver == false)
 		{
 			LoseLevel();
 		}
@@ -343,7 +343,7 @@ filePath = Application.streamingAssetsPath + "/User01SaveData.json";
 jsonString = File.ReadAllText(filePath);
 userData.User01SaveData User01SaveDataoBJECT = JsonUtility.FromJson<userData.User01SaveData>(jsonString);
 
-        ShowStarsLevel();
+        TechPointsGoldPointsCap1Stars();
 
         //Tech Points
         TotalTechPoints = TotalTechPoints + (killCount/2f);
