@@ -252,6 +252,23 @@ public class ProgressTests : GameTest
     }
 
     [Fact]
+    public void CinematicWin_IsGrantedOnce_AndNotLostDuringTheCinematic()
+    {
+        GameManager gm = Level();
+        gm.CinematicEndingWIN = true;
+        Kills(10, 100f);
+        gm.WinLevel();
+        gm.WinLevel(); // a second win trigger during the cinematic
+        Assert.True(gm.CinematicEndingWinGO.activeSelf);
+        Base.BaseHP = 0f; // and the base falls
+        Engine.Run(11f);
+        Assert.True(gm.completeLevelUI.activeSelf);
+        Assert.False(gm.gameOverUI.activeSelf);
+        Assert.Equal(250f + 5f, SavedUser().stars); // kills/2 once; no stars at base HP 0
+        AssertNoErrors();
+    }
+
+    [Fact]
     public void EndKey_LosesAtFullBaseHP_WithoutStars_AndOnlyOnce()
     {
         GameManager gm = Level();

@@ -219,6 +219,8 @@ public class GameManager : MonoBehaviour
             {	
 				if (CinematicEndingWIN == true)
 				{
+					GameIsOver = true;
+
 					CinematicEndingWinGO.SetActive(true);
 
                     StartCoroutine(timeAfterCinematicWin());
