@@ -401,6 +401,8 @@ public class ProgressTests : GameTest
         CompleteLevel complete = Scene<CompleteLevel>();
         complete.levelToUnlock = 3;
         complete.ContinueWIN();
+        complete.levelToUnlock = 2; // an earlier level won again keeps the later one
+        complete.ContinueWIN();
         Engine.Frame();
         Assert.Equal("LevelSelect", ActiveScene());
         Assert.Equal(3, PlayerPrefs.GetInt("levelReached"));

@@ -19,7 +19,8 @@ public class CompleteLevel : MonoBehaviour
 	public void ContinueWIN()
 	{
 		SceneManager.LoadScene("LevelSelect");
-		PlayerPrefs.SetInt("levelReached", levelToUnlock);
+		if (levelToUnlock > PlayerPrefs.GetInt("levelReached"))
+			PlayerPrefs.SetInt("levelReached", levelToUnlock);
 
 	}
 	public void Menu()
