@@ -272,6 +272,11 @@ public class PlayerTests : GameTest
         Assert.NotEqual(Vector3.zero, cam.position);
         Engine.Run(0.3f);
         Assert.Equal(Vector3.zero, cam.position);
+        cam.gameObject.AddComponent<TimeManager>().Shake(.1f, .2f); // TimeManager's shake stops after its length too
+        Engine.Frame();
+        Assert.NotEqual(Vector3.zero, cam.position);
+        Engine.Run(0.3f);
+        Assert.Equal(Vector3.zero, cam.position);
         AssertNoErrors();
     }
 

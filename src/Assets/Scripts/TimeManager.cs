@@ -56,6 +56,7 @@ public class TimeManager : MonoBehaviour
     {
         shakeAmount = amt;
         InvokeRepeating("DoShake", 0, 0.01f);
+        Invoke("StopShake", length);
     }
 
     void DoShake()
