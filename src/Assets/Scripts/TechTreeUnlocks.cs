@@ -1885,10 +1885,20 @@ public void UnlockFrozenRayTimeMk1()
             ONUBountymk2Button.interactable = false;
         }
 
+        if(Misilesmk2 == 1)
+        {
+            Misiles2Button.interactable = false;
+        }
+
         if(Misilesmk2 == 1 && LABCapacitymk2 == 1)
         {
             Misiles2Button.interactable = false;
             AbilitesRechargeTimeMk3Button.interactable = true;
+        }
+
+        if(AbilitesRechargeTimeMk3 == 1)
+        {
+            AbilitesRechargeTimeMk3Button.interactable = false;
         }
         
         
