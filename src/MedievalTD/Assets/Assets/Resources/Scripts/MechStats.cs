@@ -21,6 +21,6 @@ public class MechStats
     public override string ToString()
     {
 
-        return string.Format(Nombre,Range,FireRate,MaxAmmo,ReloadTime,Damage,RangeLevel,FireRateLevel,MaxAmmoLevel,ReloadTimeLevel,DamageLevel);
+        return string.Format("{0} Range {1} FireRate {2} MaxAmmo {3} ReloadTime {4} Damage {5} Levels {6} {7} {8} {9} {10}", Nombre,Range,FireRate,MaxAmmo,ReloadTime,Damage,RangeLevel,FireRateLevel,MaxAmmoLevel,ReloadTimeLevel,DamageLevel);
     }
 }
