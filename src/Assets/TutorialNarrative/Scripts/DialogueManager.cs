@@ -69,6 +69,7 @@ public class DialogueManager : MonoBehaviour
     {
         if (sentences.Count == 0)
         {
+            StopAllCoroutines();
             EndDialogue();
             if (CutScene1Trigger)
             {
