@@ -411,6 +411,7 @@ public class StoryTests : GameTest
         GameObject go = Make("Fader");
         SceneFader fader = On<SceneFader>(go);
         fader.img = Add<Image>("Black");
+        fader.curve = AnimationCurve.Linear(0f, 0f, 1f, 1f); // as the scene sets it
         Wake(go);
         Engine.Frame();
         Assert.InRange(fader.img.color.a, 0.95f, 1f);

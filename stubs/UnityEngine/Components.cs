@@ -104,11 +104,31 @@ namespace UnityEngine
         }
     }
 
-    // With no keys, as a new curve: Evaluate gives 0.
+    // Straight lines between its keys, flat outside them. With no keys, as a new curve: Evaluate gives 0.
     [Serializable]
     public class AnimationCurve
     {
-        public float Evaluate(float time) => 0f;
+        public Keyframe[] keys = new Keyframe[0];
+        public AnimationCurve() { }
+        public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
+        public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd) =>
+            new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd));
+
+        public float Evaluate(float time)
+        {
+            if (keys.Length == 0) return 0f;
+            if (time <= keys[0].time) return keys[0].value;
+            for (int i = 1; i < keys.Length; i++)
+                if (time <= keys[i].time)
+                    return Mathf.Lerp(keys[i - 1].value, keys[i].value, (time - keys[i - 1].time) / (keys[i].time - keys[i - 1].time));
+            return keys[keys.Length - 1].value;
+        }
+    }
+
+    public struct Keyframe
+    {
+        public float time, value;
+        public Keyframe(float time, float value) { this.time = time; this.value = value; }
     }
 
     public class Texture : Object { }

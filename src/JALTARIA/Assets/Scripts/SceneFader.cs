@@ -20,7 +20,7 @@ public class SceneFader : MonoBehaviour {
         {
             t -= Time.deltaTime;
             float a = curve.Evaluate(t);
-            img.color = new Color(0f, 0f, 0f, t);
+            img.color = new Color(0f, 0f, 0f, a);
             yield return 0;
         }
     }
