@@ -57,21 +57,21 @@ public class Shop : MonoBehaviour {
     // ------- Keyboard Input ----
     void Update()
     {
-        if (Input.GetKeyDown(KeyCode.A))
+        if (Input.GetKeyDown(shortcutAA.ToLower()))
         {
             SelectAATurret();
         }
 
-        if (Input.GetKeyDown(KeyCode.S))
+        if (Input.GetKeyDown(shortcutTESLA.ToLower()))
         {
             SelectLaserTurret();
         }
 
-        if (Input.GetKeyDown(KeyCode.D))
+        if (Input.GetKeyDown(shortcutGRINDER.ToLower()))
         {
             SelectDamageTurret();
         }
-        if (Input.GetKeyDown(KeyCode.W))
+        if (Input.GetKeyDown(shortcutWALL.ToLower()))
         {
             SelectSlowTurret();
         }
