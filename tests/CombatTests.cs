@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 13, 15, 16, 17: enemies, base and walls, building, turrets; scenes shaped as example/Program.cs.
+// Enemies, base and walls, building, turrets; scenes shaped as example/Program.cs.
 public class CombatTests : GameTest
 {
     AudioManager audio;

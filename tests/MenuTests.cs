@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 using Save = userData.User01SaveData;
 
-// Jobs 1 (main menu), 2 (difficulty and shortcuts), 3 (player save data), 5 (level loading), 27 (social links).
+// The main menu, difficulty and shortcuts, player save data, level loading, social links.
 public class MenuTests : GameTest
 {
     static string Scene => SceneManager.GetActiveScene().name;

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 18-20: ODIN's weapon, the abilities, the deploy menu and time.
+// ODIN's weapon, the abilities, the deploy menu and time.
 public class PlayerTests : GameTest
 {
     GameObject menu;

@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 4 (level select), 21 (level end) and 22 (pause and end menus).
+// Level select, level end, and the pause and end menus.
 public class ProgressTests : GameTest
 {
     // Wires every empty GameObject (inactive), Text, Button and AudioSource field, as the scene's inspector would.

@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 23 (tutorial), 24 (dialogue and cutscenes), 25 (audio), 26 (visual effects).
+// The tutorial, dialogue and cutscenes, audio, visual effects.
 public class StoryTests : GameTest
 {
     static void At(float seconds) { while (Time.time < seconds - 1e-4f) Engine.Frame(); }

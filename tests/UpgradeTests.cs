@@ -5,7 +5,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 6-9: the upgrade menus (Odin, mechs, tech tree, armory) as their scenes wire them.
+// The upgrade menus (Odin, mechs, tech tree, armory) as their scenes wire them.
 public class UpgradeTests : GameTest
 {
     // A panel holding a T whose inspector fields (buttons, texts, sounds, images, objects) each get a
@@ -41,7 +41,7 @@ public class UpgradeTests : GameTest
         o.OdinDamagePrice = 200; o.OdinFireRatePrice = 175; o.OdinAmmoPrice = 100;
     });
 
-    // ---- Job 6: Odin upgrades ------------------------------------------------------------------------
+    // ---- Odin upgrades -------------------------------------------------------------------------------
 
     [Fact]
     public void OdinUpgrades_BuyDamageAndSave_WritesOdinStatsStarsAndGivesWeaponTheStats()
@@ -127,7 +127,7 @@ public class UpgradeTests : GameTest
         AssertNoErrors();
     }
 
-    // ---- Job 7: mech upgrades ------------------------------------------------------------------------
+    // ---- Mech upgrades -------------------------------------------------------------------------------
 
     [Fact]
     public void MechsUpgrades_UpgradeAndSave_WritesMechsStatsGold_BoxesShow_AndTurretReadsThem()
@@ -250,7 +250,7 @@ public class UpgradeTests : GameTest
         Assert.True(selection.InstallUpgrade.gameObject.activeSelf);
     }
 
-    // ---- Job 8: tech tree ----------------------------------------------------------------------------
+    // ---- Tech tree -----------------------------------------------------------------------------------
 
     [Fact]
     public void TechTree_UnlockAndSave_WritesTechUnlocksAndStars_AndHandsTechsToPlay()
@@ -354,7 +354,7 @@ public class UpgradeTests : GameTest
         AssertNoErrors();
     }
 
-    // ---- Job 9: armory -------------------------------------------------------------------------------
+    // ---- Armory --------------------------------------------------------------------------------------
 
     [Fact]
     public void Armory_BuyTankAndChopperWithGold_SaveKeepsCountsAndGold()

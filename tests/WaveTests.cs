@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 10 (campaign waves), 11 (survival waves), 12 (object pool) and 14 (boss), played in a built level scene.
+// Campaign waves, survival waves, the object pool and the boss, played in a built level scene.
 public class WaveTests : GameTest
 {
     GameManager manager;
