@@ -75,7 +75,7 @@ public class LevelManager : MonoBehaviour
     {
         filePath = Application.streamingAssetsPath + "/PlayerProgress.json";
         jsonString = File.ReadAllText(filePath);
-        PlayerProgress PlayerProgress = (PlayerProgress)JsonUtility.FromJson<PlayerProgress>(jsonString);
+        PlayerProgress PlayerProgress = JsonUtility.FromJson<PlayerProgress>(jsonString);
 
         //campaing
         Episode1CurrentMission = PlayerProgress.Episode1CurrentMission;
@@ -126,7 +126,7 @@ public class LevelManager : MonoBehaviour
     {
         filePath = Application.streamingAssetsPath + "/PlayerProgress.json";
         jsonString = File.ReadAllText(filePath);
-        PlayerProgress PlayerProgress = (PlayerProgress)JsonUtility.FromJson<PlayerProgress>(jsonString);
+        PlayerProgress PlayerProgress = JsonUtility.FromJson<PlayerProgress>(jsonString);
 
         //save Current missions
         PlayerProgress.Episode1CurrentMission = Episode1CurrentMission;
@@ -141,7 +141,7 @@ public class LevelManager : MonoBehaviour
     {
         filePath = Application.streamingAssetsPath + "/PlayerProgress.json";
         jsonString = File.ReadAllText(filePath);
-        PlayerProgress PlayerProgress = (PlayerProgress)JsonUtility.FromJson<PlayerProgress>(jsonString);
+        PlayerProgress PlayerProgress = JsonUtility.FromJson<PlayerProgress>(jsonString);
 
         //Save Stars progress
         PlayerProgress.E1M1LevelStars = E1M1LevelStars;
@@ -165,7 +165,7 @@ public class LevelManager : MonoBehaviour
     {
         filePath = Application.streamingAssetsPath + "/PlayerProgress.json";
         jsonString = File.ReadAllText(filePath);
-        PlayerProgress PlayerProgress = (PlayerProgress)JsonUtility.FromJson<PlayerProgress>(jsonString);
+        PlayerProgress PlayerProgress = JsonUtility.FromJson<PlayerProgress>(jsonString);
 
         //Save Special Event progress
         PlayerProgress.E1M1HordeComplete = E1M1HordeComplete;
@@ -187,7 +187,7 @@ public class LevelManager : MonoBehaviour
     {
         filePath = Application.streamingAssetsPath + "/PlayerProgress.json";
         jsonString = File.ReadAllText(filePath);
-        PlayerProgress PlayerProgress = (PlayerProgress)JsonUtility.FromJson<PlayerProgress>(jsonString);
+        PlayerProgress PlayerProgress = JsonUtility.FromJson<PlayerProgress>(jsonString);
 
         //Save Special Event progress
         PlayerProgress.E1M1TitanComplete = E1M1TitanComplete;
@@ -209,7 +209,7 @@ public class LevelManager : MonoBehaviour
     {
         filePath = Application.streamingAssetsPath + "/PlayerProgress.json";
         jsonString = File.ReadAllText(filePath);
-        PlayerProgress PlayerProgress = (PlayerProgress)JsonUtility.FromJson<PlayerProgress>(jsonString);
+        PlayerProgress PlayerProgress = JsonUtility.FromJson<PlayerProgress>(jsonString);
 
         PlayerProgress.E1S1Waves = E1S1Waves;
         PlayerProgress.E1S2Waves = E1S2Waves;
@@ -222,7 +222,7 @@ public class LevelManager : MonoBehaviour
     {
         filePath = Application.streamingAssetsPath + "/PlayerProgress.json";
         jsonString = File.ReadAllText(filePath);
-        PlayerProgress PlayerProgress = (PlayerProgress)JsonUtility.FromJson<PlayerProgress>(jsonString);
+        PlayerProgress PlayerProgress = JsonUtility.FromJson<PlayerProgress>(jsonString);
 
         //ResetCampaing
         PlayerProgress.Episode1CurrentMission = 0;
@@ -279,7 +279,7 @@ public class LevelManager : MonoBehaviour
     {
         filePath = Application.streamingAssetsPath + "/PlayerProgress.json";
         jsonString = File.ReadAllText(filePath);
-        PlayerProgress PlayerProgress = (PlayerProgress)JsonUtility.FromJson<PlayerProgress>(jsonString);
+        PlayerProgress PlayerProgress = JsonUtility.FromJson<PlayerProgress>(jsonString);
 
         //save Special Events
         PlayerProgress.SeActivoBossMap1 = seActivoBossMap1;
