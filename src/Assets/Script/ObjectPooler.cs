@@ -29,7 +29,7 @@ public class ObjectPooler : MonoBehaviour
         {
             for(int i = 0; i < item.amountToPool; i++)
             {
-                GameObject obj = (GameObject)Instantiate(item.objectToPool);
+                GameObject obj = Instantiate(item.objectToPool);
                 obj.SetActive(false);
                 pooledObjects.Add(obj);
 
@@ -56,7 +56,7 @@ public class ObjectPooler : MonoBehaviour
         {
             if (item.objectToPool.name == name && item.shouldExpand)
             {
-                GameObject obj = (GameObject)Instantiate(item.objectToPool);
+                GameObject obj = Instantiate(item.objectToPool);
                 obj.SetActive(false);
                 pooledObjects.Add(obj);
 

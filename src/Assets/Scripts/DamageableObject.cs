@@ -141,7 +141,7 @@ public class DamageableObject : MonoBehaviour
 		}else if(hasAnimation == true && hasAudio == true && hasVFX == false){
 		StartCoroutine(KillOnAnimationEnd());
 		}else if(hasVFX == true && hasAudio == false && hasAnimation == false){
-		GameObject effect = (GameObject)Instantiate(DamageEffect, transform.position, Quaternion.identity);
+		GameObject effect = Instantiate(DamageEffect, transform.position, Quaternion.identity);
 		Destroy (effect, 1f);
 		Destroy (gameObject);
 		}else if(hasAnimation == true && hasAudio == false && hasVFX == false){
@@ -188,7 +188,7 @@ public class DamageableObject : MonoBehaviour
 		yield return new WaitForSeconds(waitAudioToAnim);
 		animador.SetTrigger (AnimationDeathName);
 		yield return new WaitForSeconds(waitAnimToFX);
-		GameObject effect = (GameObject)Instantiate(DamageEffect, DamageEffectSpawn.transform.position, Quaternion.identity);
+		GameObject effect = Instantiate(DamageEffect, DamageEffectSpawn.transform.position, Quaternion.identity);
 		Destroy (effect, DuracionFX);
 		yield return new WaitForSeconds(5f); 
 		// destruimos el objeto del item

@@ -36,7 +36,7 @@ public class SpawnFactory : MonoBehaviour {
 			for (int i = 0; i < maxAmmo; i++) {
 
 				firePoint.position = targetPosition;
-				GameObject bulletGo = (GameObject)Instantiate (spawnPrefab, firePoint.position, firePoint.rotation);
+				GameObject bulletGo = Instantiate (spawnPrefab, firePoint.position, firePoint.rotation);
 			}
 	}
 }
