@@ -444,8 +444,8 @@ public class EnemyAI : MonoBehaviour
     public void MeleeAttackBASE()
     {
         animator.SetTrigger("EnemyAttack"); //Melee attack animation trigger
-        Base GetComponent = (Base)FindObjectOfType(typeof(Base)); //on Base object search + equal
-        GetComponent.TakeDamageBase(meleeDamage); //universal float variable so the Enemy does X damage to base
+        Base theBase = (Base)FindObjectOfType(typeof(Base)); //on Base object search + equal
+        theBase.TakeDamageBase(meleeDamage); //universal float variable so the Enemy does X damage to base
         if (AudioAttack.name != null && !isGrabonoid)
         {
             PlayAttackSound();
@@ -484,8 +484,8 @@ public class EnemyAI : MonoBehaviour
             effectIns.SetActive(true); //Activates FX execution            
         }
 
-        Base GetComponent = (Base)FindObjectOfType(typeof(Base)); //on Base object search + equal, allows to make damage on next line
-        GetComponent.TakeDamageBase(meleeDamage);
+        Base theBase = (Base)FindObjectOfType(typeof(Base)); //on Base object search + equal, allows to make damage on next line
+        theBase.TakeDamageBase(meleeDamage);
         yield return new WaitForSeconds(0.7f); //0.7f seconds delay to sync with animation FX 
         LeaveEnemiesAlive();
         gameObject.SetActive(false); //After the entire event, this despawns
