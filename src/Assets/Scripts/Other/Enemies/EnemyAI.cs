@@ -478,8 +478,8 @@ public class EnemyAI : MonoBehaviour
         Debug.Log("Attack Base GRAB 2"); //Test
         if (effectIns != null)
         {
-            Vector3 aa = new Vector3(-50f, 25f, 0); //Modifier for Attack FX pos axis X and Y
-            effectIns.transform.position = transform.position + aa; //sets position enemy position + FX (which is diisplayed below)
+            Vector3 fxOffset = new Vector3(-50f, 25f, 0); //Modifier for Attack FX pos axis X and Y
+            effectIns.transform.position = transform.position + fxOffset; //sets position enemy position + FX (which is diisplayed below)
             effectIns.transform.rotation = Quaternion.identity; // Sets rotation to 0
             effectIns.SetActive(true); //Activates FX execution            
         }
