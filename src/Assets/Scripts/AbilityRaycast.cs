@@ -113,11 +113,11 @@ public class AbilityRaycast : MonoBehaviour
     void Effect()
     {
 
-        Transform clone = Instantiate(MuzzeflashPrefab, firePoint.position, firePoint.rotation) as Transform;
+        Transform clone = Instantiate(MuzzeflashPrefab, firePoint.position, firePoint.rotation);
         clone.parent = firePoint;
         float size = Random.Range(0.09f, 0.2f);
         clone.localScale = new Vector3(size, size, size);
-        Transform bulletTrailEffect = Instantiate(BulletTrailPrefab, firePoint.position, firePoint.rotation) as Transform;
+        Transform bulletTrailEffect = Instantiate(BulletTrailPrefab, firePoint.position, firePoint.rotation);
         Destroy(clone.gameObject, 0.01f);
 
     }

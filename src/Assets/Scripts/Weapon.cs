@@ -239,12 +239,12 @@ public class Weapon : MonoBehaviour {
 
     void Effect()
     {
-        Transform Muzzeflash = Instantiate(MuzzeflashPrefab, firePoint.position, firePoint.rotation) as Transform;
+        Transform Muzzeflash = Instantiate(MuzzeflashPrefab, firePoint.position, firePoint.rotation);
         Muzzeflash.parent = firePoint;
         float size = UnityEngine.Random.Range(0.09f, 0.2f);
         Muzzeflash.localScale = new Vector3(size, size, size);
 
-        Transform bullettrail = Instantiate(BulletTrailPrefab, firePoint.position, firePoint.rotation) as Transform;
+        Transform bullettrail = Instantiate(BulletTrailPrefab, firePoint.position, firePoint.rotation);
         Destroy(Muzzeflash.gameObject, 0.01f);
     }
 

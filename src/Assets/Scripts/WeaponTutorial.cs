@@ -177,12 +177,12 @@ public class WeaponTutorial : MonoBehaviour {
 
     void Effect()
     {
-        Transform clone = (Transform)Instantiate(MuzzeflashPrefab, firePoint.position, firePoint.rotation);
+        Transform clone = Instantiate(MuzzeflashPrefab, firePoint.position, firePoint.rotation);
         clone.parent = firePoint;
         float size = Random.Range(0.09f, 0.2f);
         clone.localScale = new Vector3(size, size, size);
 
-        Transform clone2 = (Transform)Instantiate(BulletTrailPrefab, firePoint.position, firePoint.rotation);
+        Transform clone2 = Instantiate(BulletTrailPrefab, firePoint.position, firePoint.rotation);
 
         Destroy(clone.gameObject, 0.01f);
     }
