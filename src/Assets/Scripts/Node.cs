@@ -62,7 +62,7 @@ public class Node : MonoBehaviour
 
     void PlaceTurret(GameObject prefab)
     {
-        turret = (GameObject)Instantiate(prefab, transform.position, Quaternion.identity);
+        turret = Instantiate(prefab, transform.position, Quaternion.identity);
         turret.transform.parent = transform;
     }
 }

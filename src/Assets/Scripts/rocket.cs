@@ -60,7 +60,7 @@ public class rocket : MonoBehaviour {
 
 	void HitTarget()
 	{
-		GameObject effectIns = (GameObject)Instantiate (impactEffect, transform.position, transform.rotation);
+		GameObject effectIns = Instantiate (impactEffect, transform.position, transform.rotation);
 		Destroy (effectIns, 2f);
 
 		if (ExplosionRadius > 0f) 
