@@ -7,13 +7,11 @@ public class SlideInandOutPanel : MonoBehaviour
 
     public void SlideInPanel()
     {
-        bool one = slideInPanel.GetBool("Slide");
         slideInPanel.SetBool("Slide", true);
     }
 
     public void SlideOutPanel()
     {
-        bool one = slideOutPanel.GetBool("Slide");
         slideOutPanel.SetBool("Slide", false);
     }
 
